@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using Lumos.GUI.BaseControls;
 using Lumos.GUI.Input;
 
 namespace Pultdemo

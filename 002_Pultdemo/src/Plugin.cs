@@ -1,11 +1,6 @@
 using LumosLIB;
-using LumosLIB.Kernel.Constants;
 using LumosLIB.Kernel.Log;
 using LumosLIB.Tools;
-using Lumos.GUI.WindowSettings;
-using WeifenLuo.WinFormsUI.Docking;
-using Lumos.GUI.BaseControls;
-using Lumos.GUI.BaseWindow;
 using System.Threading;
 using System.Windows.Forms;
 

@@ -6,7 +6,6 @@ using SoftDesk;
 using org.dmxc.lumos.Kernel;
 using org.dmxc.lumos.Kernel.PropertyType;
 using org.dmxc.lumos.Kernel.Input;
-using org.dmxc.lumos.Kernel.Mapping;
 using HelperLib;
 
 using LumosControls.FanningControls;

@@ -82,7 +82,7 @@ namespace Pultdemo
             ushort b = switchValues;
 
             // Weight 4096 maps to Button 2 here, while in fader the same weight maps to Button 3.
-            if (b % 4096 > 0)
+            if (b >= 4096)
             {
                 b -= 4096;
                 _button2.ChannelValue = 1;
@@ -90,7 +90,7 @@ namespace Pultdemo
             else
                 _button2.ChannelValue = 0;
 
-            if (b % 256 > 0)
+            if (b >= 256)
             {
                 b -= 256;
                 _button1.ChannelValue = 1;
@@ -98,7 +98,7 @@ namespace Pultdemo
             else
                 _button1.ChannelValue = 0;
 
-            if (b % 16 > 0)
+            if (b >= 16)
             {
                 b -= 16;
                 _button_rechts.ChannelValue = 1;
@@ -106,7 +106,7 @@ namespace Pultdemo
             else
                 _button_rechts.ChannelValue = 0;
 
-            if (b % 4 > 0)
+            if (b >= 4)
             {
                 b -= 4;
                 _button_mitte.ChannelValue = 1;
@@ -114,7 +114,7 @@ namespace Pultdemo
             else
                 _button_mitte.ChannelValue = 0;
 
-            if (b % 1 > 0)
+            if (b >= 1)
             {
                 b -= 1;
                 _button_links.ChannelValue = 1;

@@ -94,7 +94,7 @@ namespace Pultdemo
             ushort b = switchValues;
 
             // A hit here sets Touch, which is the highest weight, 16384.
-            if (b % 16384 > 0)
+            if (b >= 16384)
             {
                 b -= 16384;
                 _button_touch.ChannelValue = 1;
@@ -102,7 +102,7 @@ namespace Pultdemo
             else
                 _button_touch.ChannelValue = 0;
 
-            if (b % 4096 > 0)
+            if (b >= 4096)
             {
                 b -= 4096;
                 _button3.ChannelValue = 1;
@@ -110,7 +110,7 @@ namespace Pultdemo
             else
                 _button3.ChannelValue = 0;
 
-            if (b % 1024 > 0)
+            if (b >= 1024)
             {
                 b -= 1024;
                 _button2.ChannelValue = 1;
@@ -118,7 +118,7 @@ namespace Pultdemo
             else
                 _button2.ChannelValue = 0;
 
-            if (b % 256 > 0)
+            if (b >= 256)
             {
                 b -= 256;
                 _button1.ChannelValue = 1;
@@ -126,7 +126,7 @@ namespace Pultdemo
             else
                 _button1.ChannelValue = 0;
 
-            if (b % 16 > 0)
+            if (b >= 16)
             {
                 b -= 16;
                 _button_rechts.ChannelValue = 1;
@@ -134,7 +134,7 @@ namespace Pultdemo
             else
                 _button_rechts.ChannelValue = 0;
 
-            if (b % 4 > 0)
+            if (b >= 4)
             {
                 b -= 4;
                 _button_mitte.ChannelValue = 1;
@@ -142,7 +142,7 @@ namespace Pultdemo
             else
                 _button_mitte.ChannelValue = 0;
 
-            if (b % 1 > 0)
+            if (b >= 1)
             {
                 b -= 1;
                 _button_links.ChannelValue = 1;

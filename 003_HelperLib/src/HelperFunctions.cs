@@ -21,7 +21,6 @@ namespace HelperLib
         /// <returns>inValue with the value of the supposed range</returns>
         public static object MapValue(object InputValue, object inMin, object inMax, object outMin, object outMax, Type OutputType)
         {
-            bool invert = false;
             double inRange, inValue, inMinDouble, inMaxDouble, outMinDouble, outMaxDouble,
            outRange;
             double percent = 0;
@@ -35,17 +34,6 @@ namespace HelperLib
                 double.TryParse(inMax.ToString(), out inMaxDouble);
                 double.TryParse(outMin.ToString(), out outMinDouble);
                 double.TryParse(outMax.ToString(), out outMaxDouble);
-
-                // A descending input range is handled by swapping the output ends and negating the
-                // result at the end.
-                if (inMinDouble > inMaxDouble)
-                {
-                    double temp = 0;
-                    temp = outMaxDouble;
-                    outMaxDouble = outMinDouble;
-                    outMinDouble = temp;
-                    invert = true;
-                }
 
                 if (inMinDouble < 0 || inMaxDouble < 0)
                 {
@@ -71,16 +59,13 @@ namespace HelperLib
 
                 inRange = inMaxDouble - inMinDouble;
                 outRange = outMaxDouble - outMinDouble;
-                // The value is scaled as an absolute amount, not from inMin, so a nonzero inMin
-                // adds into the result. Equal input ends give a zero divisor, which yields
-                // Infinity or NaN in double arithmetic rather than an exception.
-                percent = (inValue * outRange) / inRange;
+                // The value is scaled by its distance from inMin, so inMin gives outMin and inMax
+                // gives outMax, whichever way round the input range runs. Equal input ends give a
+                // zero divisor, which yields Infinity or NaN in double arithmetic rather than an
+                // exception.
+                percent = ((inValue - inMinDouble) * outRange) / inRange;
 
                 percent = percent + outMinDouble - offsetCorrect;
-                if (invert)
-                {
-                    percent = percent * -1;
-                }
             }
             catch (Exception)
             {

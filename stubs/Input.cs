@@ -11,28 +11,22 @@ namespace Lumos.GUI.Input
     /// </summary>
     public abstract class AbstractInputLayer
     {
-        public readonly string ID;
         public readonly string Name;
         public readonly List<InputChannel> InputChannels = new List<InputChannel>();
 
         protected AbstractInputLayer(string id, string name)
         {
-            ID = id;
             Name = name;
         }
     }
 
     public class InputChannel
     {
-        public readonly AbstractInputLayer Layer;
-        public readonly EInputChannelType ChannelType;
         public readonly string Name;
         private double myValue;
 
         public InputChannel(AbstractInputLayer layer, EInputChannelType channelType, string name)
         {
-            Layer = layer;
-            ChannelType = channelType;
             Name = name;
         }
 

@@ -6,13 +6,8 @@ namespace Lumos.GUI.Plugin
 {
     public abstract class GuiPluginBase
     {
-        public readonly string ID;
-        public readonly string Name;
-
         protected GuiPluginBase(string id, string name)
         {
-            ID = id;
-            Name = name;
         }
 
         protected abstract void initializePlugin();

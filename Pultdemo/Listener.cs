@@ -40,8 +40,6 @@ namespace Pultdemo
 
         public void Listen()
         {
-            byte[] Buff;
-            Int16 BuffLength = 0;
             // Port 0x444E is 17486, on every local interface. A second Listen call would try to
             // bind the same port again.
             IPEndPoint ep = new IPEndPoint(IPAddress.Any, 0x444E);
@@ -49,7 +47,7 @@ namespace Pultdemo
             IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
             // The first datagram is received and not processed, so only the packets after it reach
             // ProcessPaket.
-            Buff = newsock.Receive(ref sender);
+            newsock.Receive(ref sender);
             // Receive blocks, so this thread only ends when it is aborted or the socket is closed.
             while (true)
             {
@@ -69,53 +67,43 @@ namespace Pultdemo
             if (bytes == null || bytes.Length < 3)
                 return;
 
-            Int16 length = BitConverter.ToInt16(bytes, 0);
-
-            int FaderCount = (int)bytes[2];
+            int FaderCount = bytes[2];
             // This check also covers the jog-count byte. With 4 faders the packet needs 28 bytes,
             // and the jog count is at offset 27.
             if (bytes.Length < FaderCount * 6 + 4)
                 return;
-            List<ushort> fader1 = new List<ushort>();
-            List<ushort> fader2 = new List<ushort>();
-            List<ushort> switches1 = new List<ushort>();
+            List<ushort> faderValues = new List<ushort>();
+            List<ushort> faderSwitches = new List<ushort>();
+            List<ushort> faderLcdBacks = new List<ushort>();
             for (int i = 0; i < FaderCount; i++)
             {
-                UInt16 value;
-                value = BitConverter.ToUInt16(bytes, i * 6 + 3);
-                fader1.Add(value);
-                value = BitConverter.ToUInt16(bytes, i * 6 + 5);
-                fader2.Add(value);
-                value = BitConverter.ToUInt16(bytes, i * 6 + 7);
-                switches1.Add(value);
+                faderValues.Add(BitConverter.ToUInt16(bytes, i * 6 + 3));
+                faderSwitches.Add(BitConverter.ToUInt16(bytes, i * 6 + 5));
+                faderLcdBacks.Add(BitConverter.ToUInt16(bytes, i * 6 + 7));
             }
 
             // The jog blocks start one byte after the jog count. With 4 faders they start at
             // offset 28, and 2 jogs need 40 bytes in all.
-            int JogCount = (int)bytes[FaderCount*6+3];
+            int JogCount = bytes[FaderCount*6+3];
             if (bytes.Length < FaderCount * 6 + JogCount * 6 + 4)
                 return;
-            List<ushort> jog1 = new List<ushort>();
-            List<ushort> jog2 = new List<ushort>();
-            List<ushort> switches2 = new List<ushort>();
+            List<ushort> jogWheelValues = new List<ushort>();
+            List<ushort> jogSwitches = new List<ushort>();
+            List<ushort> jogLcdBacks = new List<ushort>();
             for (int i = 0; i < JogCount; i++)
             {
-                UInt16 value;
-                value = BitConverter.ToUInt16(bytes, i * 6 + 4 + FaderCount * 6);
-                jog1.Add(value);
-                value = BitConverter.ToUInt16(bytes, i * 6 + 6 + FaderCount * 6);
-                jog2.Add(value);
-                value = BitConverter.ToUInt16(bytes, i * 6 + 8 + FaderCount * 6);
-                switches2.Add(value);
+                jogWheelValues.Add(BitConverter.ToUInt16(bytes, i * 6 + 4 + FaderCount * 6));
+                jogSwitches.Add(BitConverter.ToUInt16(bytes, i * 6 + 6 + FaderCount * 6));
+                jogLcdBacks.Add(BitConverter.ToUInt16(bytes, i * 6 + 8 + FaderCount * 6));
             }
             
             // Extra controls in the packet beyond the 4 faders and 2 jogs built here are ignored.
             // If the packet has fewer, the remaining controls keep their last values.
             for (int i = 0; i < Math.Min(FaderCount, faders.Count); i++)
-                faders[i].SetValues(fader1[i],fader2[i],switches1[i]);
+                faders[i].SetValues(faderValues[i],faderSwitches[i],faderLcdBacks[i]);
 
             for (int i = 0; i < Math.Min(JogCount, jogs.Count); i++)
-                jogs[i].SetValues(jog1[i], jog2[i], switches2[i]);
+                jogs[i].SetValues(jogWheelValues[i], jogSwitches[i], jogLcdBacks[i]);
 
         }
     

@@ -24,9 +24,9 @@ namespace HelperLib
             MemoryStream aMemoryStream = new MemoryStream();
             MemoryStream bMemoryStream = new MemoryStream();
 
-            BinaryFormatter xmlFormatter = new BinaryFormatter();
-            xmlFormatter.Serialize(aMemoryStream, a);
-            xmlFormatter.Serialize(bMemoryStream, b);
+            BinaryFormatter binaryFormatter = new BinaryFormatter();
+            binaryFormatter.Serialize(aMemoryStream, a);
+            binaryFormatter.Serialize(bMemoryStream, b);
 
             byte[] aBytes = aMemoryStream.ToArray();
             byte[] bBytes = bMemoryStream.ToArray();

@@ -23,7 +23,7 @@ namespace HelperLib
         {
             double inRange, inValue, inMinDouble, inMaxDouble, outMinDouble, outMaxDouble,
            outRange;
-            double percent = 0;
+            double outValue = 0;
             double offsetCorrect = 0;
             try
             {
@@ -63,9 +63,9 @@ namespace HelperLib
                 // gives outMax, whichever way round the input range runs. Equal input ends give a
                 // zero divisor, which yields Infinity or NaN in double arithmetic rather than an
                 // exception.
-                percent = ((inValue - inMinDouble) * outRange) / inRange;
+                outValue = ((inValue - inMinDouble) * outRange) / inRange;
 
-                percent = percent + outMinDouble - offsetCorrect;
+                outValue = outValue + outMinDouble - offsetCorrect;
             }
             catch (Exception)
             {
@@ -75,8 +75,8 @@ namespace HelperLib
             // A string result uses the double's own text; other types go through
             // Convert.ChangeType, which can throw outside the try block.
             if (OutputType == typeof(string))
-                return percent.ToString();
-             return Convert.ChangeType(percent, OutputType);
+                return outValue.ToString();
+             return Convert.ChangeType(outValue, OutputType);
 
         }
 

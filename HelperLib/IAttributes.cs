@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 
-using HelperLib;
-
 namespace HelperLib 
 {
     /// <summary>

@@ -49,10 +49,10 @@ namespace DeskPosition
         /// The ranges are stored boxed and unchecked. Any object may be assigned, and nothing here
         /// enforces start &lt;= end. The defaults cover 0..255 for both pan and tilt.
         /// </summary>
-        private object myPanStart = (object)0;
-        private object myPanEnd = (object)255;
-        private object myTiltStart = (object)0;
-        private object myTiltEnd = (object)255;
+        private object myPanStart = 0;
+        private object myPanEnd = 255;
+        private object myTiltStart = 0;
+        private object myTiltEnd = 255;
 
         public object PanStart
         {
@@ -107,12 +107,10 @@ namespace DeskPosition
         {
             get
             {
-                object[] o = null;
                 // Assumes Values is an object[] whose first element is a Position. An empty array
                 // or another type throws here. Each read builds a new two-element array of { Pan,
                 // Tilt }, so callers may keep or change it without affecting the control.
-                o = new object[] { ((Position)((object[])Values)[0]).Pan, ((Position)((object[])Values)[0]).Tilt };
-                return o;
+                return new object[] { ((Position)((object[])Values)[0]).Pan, ((Position)((object[])Values)[0]).Tilt };
             }
             // Writes are ignored on purpose. The position changes only through the base control's
             // Values, so setting ControlValue has no effect.

@@ -5,6 +5,10 @@ using HelperLib;
 using org.dmxc.lumos.Kernel.PropertyType;
 using Xunit;
 
+// Mono's WinForms sets up X keyboard input and draws text through libraries that are not safe to enter
+// from two threads at once, so the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 public class DeskControlTests
 {
     // Sets each name to its value and reads it back; an unknown name reads as null and is ignored.
